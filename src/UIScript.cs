@@ -52,6 +52,7 @@ public class UIScript : MonoBehaviour {
 		isGameStart = false;
 		objective.SetActive(true);
 		checktotalscore = false;
+		PlayerPrefs.SetInt("score", score);
 
 		for (int i = 0; i <activeVehicle.Length; i++)
 		{
@@ -88,8 +89,7 @@ public class UIScript : MonoBehaviour {
 			AdsTest._ShowAdmobIntertitial();
 			isGameOver = true;
 			DeactiveActiveAll(false);
-			// isGameOver, set above, limits this addition to once per play; it adds the saved
-			// "score" key, not the score field.
+			// isGameOver, set above, limits this addition to once per play.
 			PlayerPrefs.SetInt("totalScore", PlayerPrefs.GetInt("totalScore") + PlayerPrefs.GetInt("score"));
 			AudioListener.volume = 0;
 		}
@@ -194,6 +194,7 @@ public class UIScript : MonoBehaviour {
 	public void SetScore()
 	{
 		score += 10;
+		PlayerPrefs.SetInt("score", score);
 	}
 
 	public void BtnOk()
