@@ -37,7 +37,8 @@ namespace UnityEngine
 	{
 		List<IEnumerator> routines = new List<IEnumerator>();
 
-		// Runs to the first yield now; StepCoroutines runs one step more a frame.
+		// Runs to the first yield now; StepCoroutines runs one step more a frame, but a scaled wait
+		// waits while time is frozen.
 		public void StartCoroutine(IEnumerator routine)
 		{
 			if (routine.MoveNext())
@@ -46,13 +47,18 @@ namespace UnityEngine
 
 		public void StepCoroutines()
 		{
-			routines.RemoveAll(r => !r.MoveNext());
+			routines.RemoveAll(r => !(r.Current is WaitForSeconds && Time.timeScale == 0) && !r.MoveNext());
 		}
 	}
 
 	public class WaitForSeconds
 	{
 		public WaitForSeconds(float seconds) { }
+	}
+
+	public class WaitForSecondsRealtime
+	{
+		public WaitForSecondsRealtime(float seconds) { }
 	}
 
 	public static class PlayerPrefs
@@ -150,10 +156,12 @@ namespace UnityEngine.Advertisements
 {
 	public static class Advertisement
 	{
-		// The engine starts the service, so an ad is ready.
+		// The engine starts the service, so an ad is ready unless a test says it is still loading.
+		public static bool ready = true;
+
 		public static bool IsReady()
 		{
-			return true;
+			return ready;
 		}
 
 		public static void Show()

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 // Each test opens its scenes through the host, as the game runs; PlayerPrefs start empty.
@@ -106,7 +107,10 @@ public class GameTests
 		Host.Open(2);
 		Host.Line("BtnOk");
 		Log();
+		Advertisement.ready = false;
 		Host.Line("Btn_Paused");
+		Advertisement.ready = true;
+		Host.Line("Escape");
 		Assert.Contains("Unity Ads: video ad shown", Log());
 		Assert.True(Shown("dia_pause"));
 		Assert.False(Shown("btn_pause"));
