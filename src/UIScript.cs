@@ -180,11 +180,11 @@ public class UIScript : MonoBehaviour {
 		// Relies on the next level being the next scene in build order.
 		Application.LoadLevel(Application.loadedLevel+1);
 	}
-	void DeactiveActiveAll(bool a)
+	void DeactiveActiveAll(bool active)
 	{
 		foreach (GameObject g in hideAll)
 		{
-			g.SetActive(a);
+			g.SetActive(active);
 
 		}
 
